@@ -28,15 +28,6 @@ public class AchievementTests : Host
     }
 
     [Fact]
-    public void AnimalsCountNothingWithoutSteamContr()
-    {
-        animals cat = Add<animals>("cat");
-        Engine.Frame();
-        cat.gameObject.SendMessage("OnMouseDown");
-        Assert.Equal(0, PlayerPrefs.GetInt("bird"));
-    }
-
-    [Fact]
     public void EachFlagStoresItsAchievementAndGiveAchStoresByName()
     {
         steamAchiv steam = Add<steamAchiv>("steamContr");

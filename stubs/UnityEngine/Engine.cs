@@ -13,7 +13,7 @@ namespace UnityEngine
     /// </summary>
     public static class Engine
     {
-        public const float step = 0.02f;
+        const float step = 0.02f;
         /// <summary>The build's scene list, as Unity's build settings give it.</summary>
         public static string[] scenesInBuild = new string[0];
         public static string[] joysticks = new string[0];
@@ -113,7 +113,8 @@ namespace UnityEngine
             openedURL = null;
             clock = 0;
             Time.timeScale = 1f;
-            joysticks = new string[0];
+            scenesInBuild = joysticks = new string[0];
+            mousePosition = default;
             Input.down.Clear();
             Input.held.Clear();
             PlayerPrefs.DeleteAll();

@@ -74,7 +74,7 @@ namespace UnityEngine
         public string name;
         public string tag = "Untagged";
         public Transform transform { get; }
-        public bool activeSelf { get; private set; } = true;
+        bool activeSelf = true;
         internal readonly List<Component> components = new List<Component>();
         readonly bool inScene;
 
@@ -164,7 +164,6 @@ namespace UnityEngine
         public Vector3 position { get; set; }
         public Quaternion rotation { get; set; }
         public Vector3 eulerAngles => rotation.eulerAngles;
-        public int childCount => children.Count;
 
         public Transform parent
         {
