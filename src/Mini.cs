@@ -124,12 +124,12 @@ public class Mini : MonoBehaviour
         
     
     /// <summary>
-    /// coll is set by any overlapping collider, whatever its tag. The press check below still
-    /// requires the cursor tag.
+    /// coll is set by the overlapping cursor, as on enter. The press check below also requires the
+    /// cursor tag.
     /// </summary>
     public void OnTriggerStay2D(Collider2D collision)
     {
-        if (!coll)
+        if (!coll && collision.gameObject.tag == "cursor")
         {
             coll = true;
         }

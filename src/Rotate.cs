@@ -183,7 +183,7 @@ if(monad)
     }
      public void OnTriggerStay2D(Collider2D collision)
     {
-        if (!coll)
+        if (!coll && collision.gameObject.tag == "cursor")
         {
             coll = true;
         }

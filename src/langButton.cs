@@ -38,8 +38,7 @@ public class langButton : MonoBehaviour
                 press();
             }
         }
-        // Set by any overlapping collider, not only the cursor.
-        if (coll == false)
+        if (coll == false && collision.tag == ("cursor"))
         {
             coll = true;
         }

@@ -17,19 +17,22 @@ public class playerLayer : MonoBehaviour
 
     /// <summary>
     /// Draws one sorting layer above an npc the player is higher than on screen, one below if
-    /// lower; equal heights keep the current layer.
+    /// lower (in the project's layer order, kept within its first and last layer); equal heights
+    /// keep the current layer.
     /// </summary>
     void OnTriggerStay2D(Collider2D collision)
     {
         if (collision.gameObject.tag == "npc")
         {
+            SortingLayer[] layers = SortingLayer.layers;
+            int npcLayer = System.Array.FindIndex(layers, layer => layer.id == collision.GetComponent<SpriteRenderer>().sortingLayerID);
             if (transform.position.y > collision.transform.position.y)
             {
-                spr.sortingLayerID = collision.GetComponent<SpriteRenderer>().sortingLayerID + 1;
+                spr.sortingLayerID = layers[Mathf.Clamp(npcLayer + 1, 0, layers.Length - 1)].id;
             }
             if (transform.position.y < collision.transform.position.y)
             {
-                spr.sortingLayerID = collision.GetComponent<SpriteRenderer>().sortingLayerID - 1;
+                spr.sortingLayerID = layers[Mathf.Clamp(npcLayer - 1, 0, layers.Length - 1)].id;
             }
         }
     }

@@ -38,15 +38,16 @@ public class steamAchiv : MonoBehaviour
                 SteamUserStats.SetAchievement("NEW_ACHIEVEMENT_1_0");
                 SteamUserStats.StoreStats();
             }
-            if (Input.GetKeyDown(KeyCode.Mouse0))
-            {
-                timer = 300;
-            }
         }
     }
 
     void Update()
     {
+        // Read each frame: a click on a frame with no physics step would be missed in FixedUpdate.
+        if (Input.GetKeyDown(KeyCode.Mouse0))
+        {
+            timer = 300;
+        }
         // Each flag, while true, sets and stores its achievement every frame.
         if (school)
         {

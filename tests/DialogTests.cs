@@ -208,6 +208,10 @@ public class DialogTests : Host
         Engine.Press(KeyCode.Joystick1Button0);
         Engine.Frame();
         Assert.Equal("", PlayerPrefs.GetString("lang"));
+        french.gameObject.SendMessage("OnTriggerStay2D", Add<Collider2D>("npc"));
+        Engine.Press(KeyCode.Joystick1Button0);
+        Engine.Frame();
+        Assert.Equal("", PlayerPrefs.GetString("lang"));
         french.gameObject.SendMessage("OnTriggerEnter2D", Cursor());
         Engine.Press(KeyCode.Joystick1Button0);
         Engine.Frame();

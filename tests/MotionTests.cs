@@ -113,6 +113,7 @@ public class MotionTests : Host
     [Fact]
     public void PlayerDrawsAboveAnNpcLowerOnScreenAndBelowAHigherOne()
     {
+        Engine.sortingLayers = new[] { 0, 17, 4, 9 };
         SpriteRenderer player = Add<SpriteRenderer>("player");
         player.gameObject.AddComponent<playerLayer>();
         player.transform.position = new Vector3(0, 1, 0);
@@ -122,10 +123,10 @@ public class MotionTests : Host
         Collider2D overlap = npc.gameObject.AddComponent<Collider2D>();
         Engine.Frame();
         player.gameObject.SendMessage("OnTriggerStay2D", overlap);
-        Assert.Equal(5, player.sortingLayerID);
+        Assert.Equal(9, player.sortingLayerID);
         player.transform.position = new Vector3(0, -1, 0);
         player.gameObject.SendMessage("OnTriggerStay2D", overlap);
-        Assert.Equal(3, player.sortingLayerID);
+        Assert.Equal(17, player.sortingLayerID);
     }
 
     [Fact]

@@ -65,6 +65,10 @@ public class PuzzleTests : Host
         snapping.transform.rotation = Quaternion.Euler(0, 0, 90);
         Engine.Frame();
         Assert.Equal(0, tile.yea);
+        tile.gameObject.SendMessage("OnTriggerStay2D", snapping.gameObject.AddComponent<Collider2D>());
+        Engine.Press(KeyCode.Joystick1Button0);
+        Engine.Frame();
+        Assert.Equal(90, tile.transform.eulerAngles.z);
         tile.gameObject.SendMessage("OnMouseUp");
         Assert.Equal(1, tile.yea);
         tile.gameObject.SendMessage("OnMouseUp");
@@ -82,6 +86,10 @@ public class PuzzleTests : Host
     {
         LayMini();
         Engine.Frame();
+        mini.gameObject.SendMessage("OnTriggerStay2D", Add<Collider2D>("tile"));
+        Engine.Press(KeyCode.Joystick1Button0);
+        Engine.Frame();
+        Assert.False(mini.a1.active);
         mini.gameObject.SendMessage("OnTriggerEnter2D", Cursor());
         Engine.Press(KeyCode.Joystick1Button0);
         Engine.Frame();

@@ -59,6 +59,14 @@ namespace UnityEngine
         public int sortingLayerID;
     }
 
+    /// <summary>A sorting layer of the project; layers lists Engine.sortingLayers in draw order.</summary>
+    public struct SortingLayer
+    {
+        public int id { get; private set; }
+
+        public static SortingLayer[] layers => Array.ConvertAll(Engine.sortingLayers, id => new SortingLayer { id = id });
+    }
+
     public class Material
     {
         readonly Dictionary<int, float> floats = new Dictionary<int, float>();

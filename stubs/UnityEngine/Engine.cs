@@ -17,6 +17,8 @@ namespace UnityEngine
         /// <summary>The build's scene list, as Unity's build settings give it.</summary>
         public static string[] scenesInBuild = new string[0];
         public static string[] joysticks = new string[0];
+        /// <summary>The project's sorting layer ids in draw order, "Default" (0) alone at first.</summary>
+        public static int[] sortingLayers = { 0 };
         public static Vector3 mousePosition;
         public static string openedURL;
 
@@ -114,6 +116,7 @@ namespace UnityEngine
             clock = 0;
             Time.timeScale = 1f;
             scenesInBuild = joysticks = new string[0];
+            sortingLayers = new[] { 0 };
             mousePosition = default;
             Input.down.Clear();
             Input.held.Clear();

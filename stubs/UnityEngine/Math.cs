@@ -88,6 +88,7 @@ namespace UnityEngine
     {
         public static float Sin(float f) => (float)Math.Sin(f);
         public static float Clamp(float value, float min, float max) => Math.Clamp(value, min, max);
+        public static int Clamp(int value, int min, int max) => Math.Clamp(value, min, max);
     }
 
     public static class Random
