@@ -9,8 +9,8 @@ public class zamokStrelka : MonoBehaviour
     public float speed;
     GameObject selected;
     bool side;
-    int kollwo;
-    int fixed_kollwo;
+    int hitsLeft;
+    int hitsNeeded;
     bool agree;
     bool play = true;
     public Animator anim;
@@ -21,9 +21,9 @@ public class zamokStrelka : MonoBehaviour
     {
         tht.gameObject.active = true;
         // The int overload excludes the upper bound, so 5 to 9 hits are needed.
-        kollwo = Random.Range(5, 10);
-        fixed_kollwo = kollwo;
-        tht.text = kollwo.ToString();
+        hitsLeft = Random.Range(5, 10);
+        hitsNeeded = hitsLeft;
+        tht.text = hitsLeft.ToString();
         // Every greenZone entry must be set; one zone shows at a time, and the same zone can be
         // picked again.
         selected = greenZone[Random.Range(0, greenZone.Length)];
@@ -49,8 +49,8 @@ public class zamokStrelka : MonoBehaviour
             {
                 if (!agree)
                 {
-                    kollwo = fixed_kollwo;
-                    tht.text = kollwo.ToString();
+                    hitsLeft = hitsNeeded;
+                    tht.text = hitsLeft.ToString();
                 }
             }
             // agree follows any trigger overlap.
@@ -68,18 +68,18 @@ public class zamokStrelka : MonoBehaviour
                     {
                         side = true;
                     }
-                    kollwo -= 1;
-                    tht.text = kollwo.ToString();
+                    hitsLeft -= 1;
+                    tht.text = hitsLeft.ToString();
                     selected.active = false;
                     // After the last hit no new zone is shown.
-                    if (kollwo != 0)
+                    if (hitsLeft != 0)
                     {
                         selected = greenZone[Random.Range(0, greenZone.Length)];
                         selected.active = true;
                     }
                     // Clearing agree means the next hit needs a fresh overlap.
                     agree = false;
-                    if (kollwo == 0)
+                    if (hitsLeft == 0)
                     {
                         play = false;
                         anim.Play("win");
