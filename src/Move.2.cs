@@ -16,7 +16,7 @@ public class Move : MonoBehaviour
 
     private int index;
 
-    private Vector3 Poset;
+    private Vector3 target;
 
     void Start()
     {
@@ -25,36 +25,36 @@ public class Move : MonoBehaviour
         Posis3 = Posi3.transform.position;
     }
 
-    private int MovetoStol = 1;
+    private int toStolStage = 1;
 
-    private int MoveAtStol = 1;
+    private int awayStolStage = 1;
 
     void Update()
     {
         if (index == 1)
         {
-            // If the move starts at the end point, it stops at once. Clearing MovetoStol keeps
-            // Poset from being reset to Posis1.
+            // If the move starts at the end point, it stops at once. Clearing toStolStage keeps
+            // target from being reset to Posis1.
             if (gameObject.transform.position == Posis3)
             {
                 index = 0;
-                MovetoStol = 0;
+                toStolStage = 0;
             }
 
             // Vector3 == compares approximately. MoveTowards lands exactly on its target, so
             // arrival is detected.
-            if (MovetoStol == 1)
+            if (toStolStage == 1)
             {
-                Poset = Posis1;
+                target = Posis1;
             }
             if (gameObject.transform.position == Posis1)
             {
-                MovetoStol = 2;
-                Poset = Posis2;
+                toStolStage = 2;
+                target = Posis2;
             }
             if (gameObject.transform.position == Posis2)
             {
-                Poset = Posis3;
+                target = Posis3;
             }
             if (gameObject.transform.position == Posis3)
             {
@@ -63,7 +63,7 @@ public class Move : MonoBehaviour
             if (index != 0)
             {
                 // Moves 2 units per second.
-                gameObject.transform.position = Vector3.MoveTowards(gameObject.transform.position, Poset, Time.deltaTime * 2);
+                gameObject.transform.position = Vector3.MoveTowards(gameObject.transform.position, target, Time.deltaTime * 2);
             }
 
         }
@@ -72,17 +72,17 @@ public class Move : MonoBehaviour
             if (gameObject.transform.position == Posis1)
             {
                 index = 0;
-                MoveAtStol = 0;
+                awayStolStage = 0;
             }
 
-            if (MoveAtStol == 1)
+            if (awayStolStage == 1)
             {
-                Poset = Posis2;
+                target = Posis2;
             }
             if (gameObject.transform.position == Posis2)
             {
-                MoveAtStol = 2;
-                Poset = Posis1;
+                awayStolStage = 2;
+                target = Posis1;
             }
             if (gameObject.transform.position == Posis1)
             {
@@ -90,7 +90,7 @@ public class Move : MonoBehaviour
             }
             if (index != 0)
             {
-                gameObject.transform.position = Vector3.MoveTowards(gameObject.transform.position, Poset, Time.deltaTime * 2);
+                gameObject.transform.position = Vector3.MoveTowards(gameObject.transform.position, target, Time.deltaTime * 2);
             }
 
         }
@@ -103,7 +103,7 @@ public class Move : MonoBehaviour
     {
         if (index == 0)
         {
-            MovetoStol = 1;
+            toStolStage = 1;
             index = 1;
         }
     }
@@ -115,7 +115,7 @@ public class Move : MonoBehaviour
     {
         if (index == 0)
         {
-            MoveAtStol = 1;
+            awayStolStage = 1;
             index = 2;
         }
     }
