@@ -50,12 +50,12 @@ public class Mini : MonoBehaviour
                     }
                 }
                 a2.SetActive(true);
-                StartCoroutine(GG2());
+                StartCoroutine(SwapAaForDf());
                 print("aaaaaaaaaa");
             }else
             {
       a1.SetActive(true);
-      StartCoroutine(GG1());
+      StartCoroutine(HideA1());
             }
             
             
@@ -110,12 +110,12 @@ public class Mini : MonoBehaviour
                     }
                 }
                 a2.SetActive(true);
-                StartCoroutine(GG2());
+                StartCoroutine(SwapAaForDf());
                 print("aaaaaaaaaa");
             }else
             {
       a1.SetActive(true);
-      StartCoroutine(GG1());
+      StartCoroutine(HideA1());
             }
             
             
@@ -151,12 +151,12 @@ public class Mini : MonoBehaviour
                     }
                 }
                 a2.SetActive(true);
-                StartCoroutine(GG2());
+                StartCoroutine(SwapAaForDf());
                 print("aaaaaaaaaa");
             }else
             {
       a1.SetActive(true);
-      StartCoroutine(GG1());
+      StartCoroutine(HideA1());
             }
             
             
@@ -165,7 +165,7 @@ public class Mini : MonoBehaviour
         /// <summary>
         /// Hides a1 three seconds after a press that found fewer than 17 aligned tiles.
         /// </summary>
-        IEnumerator GG1()
+        IEnumerator HideA1()
     {
         yield return new WaitForSeconds(3f);
      a1.SetActive(false);
@@ -173,7 +173,7 @@ public class Mini : MonoBehaviour
     /// <summary>
     /// Three seconds after success, hides aa and shows df.
     /// </summary>
-    IEnumerator GG2()
+    IEnumerator SwapAaForDf()
     {
         yield return new WaitForSeconds(3f);
      aa.SetActive(false);

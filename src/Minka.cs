@@ -11,7 +11,7 @@ public class Minka : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        StartCoroutine(GG());
+        StartCoroutine(SwapA1ForA2());
     }
 
     // Update is called once per frame
@@ -22,7 +22,7 @@ public class Minka : MonoBehaviour
      /// <summary>
      /// Runs once from Start. After one second it swaps a1 out for a2.
      /// </summary>
-     IEnumerator GG()
+     IEnumerator SwapA1ForA2()
     {
         yield return new WaitForSeconds(1f);
         a1.SetActive(false);
