@@ -22,8 +22,7 @@ public class Touch : MonoBehaviour
     /// </summary>
     private void OnMouseDown()
     {
-        string dd = gameObject.name;
-        switch (dd)
+        switch (gameObject.name)
         {
             case "Stol":
                 GameObject.Find("Player").GetComponent<Move>().MoveToStol();

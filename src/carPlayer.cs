@@ -21,9 +21,8 @@ public class carPlayer : MonoBehaviour
     private Rigidbody2D rb;
     public bool uprav = false;
     public bool stay = false;
-    private string a;
     public bool game = false;
-    private bool game1 = false;
+    private bool gameStarted = false;
     public Rigidbody2D carPos;
     public float posGame;
     public bool lose = false;
@@ -39,10 +38,9 @@ public class carPlayer : MonoBehaviour
         {
             if (i != 5)
             {
-                a = i.ToString();
                 // Needs scene objects named "Text (0)" to "Text (25)" when text has 26 slots; a
                 // missing one throws.
-                text[i] = GameObject.Find("Text ("+a+")").GetComponent<ffff>();
+                text[i] = GameObject.Find("Text ("+i+")").GetComponent<ffff>();
             }
         }
         posGame = carPos.transform.position.x;
@@ -69,7 +67,7 @@ public class carPlayer : MonoBehaviour
             carPos.velocity = new Vector2(0, 0);
             button.gameObject.active = false;
         }
-        if (game1==false && lose==false)
+        if (gameStarted==false && lose==false)
         {
             if (stay==false)
             {
@@ -84,7 +82,7 @@ public class carPlayer : MonoBehaviour
                 carPos.velocity = new Vector2(0, 0);
             }
         }
-        if (game1==true && lose == false)
+        if (gameStarted==true && lose == false)
         {
             if (carPos.velocity.x > 0)
             { 
@@ -94,7 +92,7 @@ public class carPlayer : MonoBehaviour
             }
             rb.velocity = new Vector2(speed, rb.velocity.y);
         }
-        if (game1==true)
+        if (gameStarted==true)
         {
             if (Input.GetKeyDown(KeyCode.W) || Input.GetKeyDown(KeyCode.Joystick1Button0))
             {
@@ -129,7 +127,7 @@ public class carPlayer : MonoBehaviour
         if (game)
         {
             carPos.velocity = new Vector2(speed, rb.velocity.y);
-            game1 = true;
+            gameStarted = true;
             button.gameObject.active = true;
             if (connected)
             {
