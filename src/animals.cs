@@ -9,7 +9,7 @@ public class animals : MonoBehaviour
     private GameObject steamGo;
     private steamAchiv steam;
     public bool cat;
-    private bool active;
+    private bool counted;
     // Start is called before the first frame update
     void Start()
     {
@@ -24,7 +24,7 @@ public class animals : MonoBehaviour
     }
     private void OnMouseDown()
     {
-        if(steamGo!=null && active==false)
+        if(steamGo!=null && counted==false)
         {
             if (cat == false)
             {
@@ -44,7 +44,7 @@ public class animals : MonoBehaviour
             {
                 steam.bird = true;
             }
-            active = true;
+            counted = true;
         }
     }
 }

@@ -20,14 +20,14 @@ public class dialogNpc : MonoBehaviour
         }
     }
     /// <summary>
-    /// Shows window for 2 s. activeBool blocks re-opening until active() closes it.
+    /// Shows window for 2 s. It can't reopen until active() closes it and sets windowClosed again.
     /// </summary>
     void press()
     {
-if(activeBool)
+if(windowClosed)
             {
                 window.active = true;
-                activeBool = false;
+                windowClosed = false;
                 // Invoke resolves the method by name, so renaming active() stops the window from
                 // closing.
                 Invoke("active", 2f);
@@ -53,11 +53,11 @@ if(activeBool)
     {
         press();
     }
-    bool activeBool = true;
+    bool windowClosed = true;
     void active()
     {
         window.active = false;
-        activeBool = true;
+        windowClosed = true;
     }
     
 }

@@ -9,7 +9,7 @@ public class enemyCar : MonoBehaviour
     public bool go;
     public GameObject pilot;
     public Transform posGo;
-    private bool ok = false;
+    private bool arrived = false;
     // Start is called before the first frame update
     void Start()
     {
@@ -22,7 +22,7 @@ public class enemyCar : MonoBehaviour
         if (go == true)
         {
             pilot.gameObject.active = false;
-            if (ok == false)
+            if (arrived == false)
             {
                 transform.position = Vector2.MoveTowards(transform.position, posGo.transform.position, Time.deltaTime * speed);
             }
@@ -34,7 +34,7 @@ public class enemyCar : MonoBehaviour
             // on posGo's y.
             if (transform.position.x >= posGo.transform.position.x - 0.3f && transform.position.y == posGo.transform.position.y)
             {
-                ok = true;
+                arrived = true;
             }
         }
     }
